@@ -22,10 +22,11 @@ public class RootManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Only forwards to the plant button; root sprites do not scale here.
+    /// Grows the root sprite through its RootStats, then forwards to the plant button.
     /// </summary>
     public void Grow()
     {
+        rootStats.Grow();
         plantButton.Grow();
     }
 }

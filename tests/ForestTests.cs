@@ -61,4 +61,20 @@ public class ForestTests
         string[] life = new[] { "seedling", "sapling", "mature" }.Concat(Enumerable.Repeat("elder", 10)).Concat(new[] { "dead", "none", "seedling" }).ToArray();
         Assert.Equal(life, seen);
     }
+
+    [Fact]
+    public void EachGrowthLengthensTheThreeRoots()
+    {
+        Engine.Frame(0);
+        Plant(0);
+        Engine.Frame(6);
+        Engine.Frame(6);
+        TreeManag tree = Planted()[0];
+        foreach (GameObject root in new[] { tree.rootMan1, tree.rootMan2, tree.rootMan3 })
+        {
+            RootStats rootStats = root.GetComponent<RootManager>().rootSprite.GetComponent<RootStats>();
+            Assert.Equal(1 + 2 * 0.05055f, rootStats.transform.localScale.y, 5);
+            Assert.Equal(rootStats.transform.localScale.y, rootStats.lastSize);
+        }
+    }
 }
