@@ -20,9 +20,9 @@ public class ForestManager : MonoBehaviour
         // Searches again on every call so trees planted since the last frame also grow. Each
         // tagged object needs a TreeManag.
         treeMans = GameObject.FindGameObjectsWithTag("TreeManager");
-        foreach (GameObject chil in treeMans)
+        foreach (GameObject treeMan in treeMans)
         {
-            chil.GetComponent<TreeManag>().Grow();
+            treeMan.GetComponent<TreeManag>().Grow();
         }
     }
 }
